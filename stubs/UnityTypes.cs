@@ -144,7 +144,7 @@ namespace UnityEngine
 			return new Vector3 (current.x + dx * f, current.y + dy * f, current.z + dz * f);
 		}
 
-		public override string ToString () { return "(" + x + ", " + y + ", " + z + ")"; }
+		public override string ToString () { return "(" + x.ToString ("F1") + ", " + y.ToString ("F1") + ", " + z.ToString ("F1") + ")"; }
 	}
 
 	public class Rigidbody : Component
