@@ -12,7 +12,7 @@ public static class Game
 	public static void Main ()
 	{
 		PlayerPrefs.UseFile ("playerprefs.txt");
-		Start ();
+		Start (0);
 		Console.WriteLine ("Commands: show, send OBJECT METHOD, key escape, wait SECONDS, kill OBJECT, text OBJECT VALUE, quit");
 		string line;
 		while ((line = Console.ReadLine ()) != null && line.Trim () != "quit") {
@@ -25,11 +25,11 @@ public static class Game
 		PlayerPrefs.Save ();
 	}
 
-	// Loads scene 0 and runs its first frame, as the player does at launch.
-	public static void Start ()
+	// Loads a scene and runs its first frame, as the player does with scene 0 at launch.
+	public static void Start (int scene)
 	{
 		Engine.sceneBuilder = Scenes.Build;
-		Engine.Load (0);
+		Engine.Load (scene);
 		Engine.Step (frame);
 	}
 
