@@ -57,7 +57,7 @@ public static class Game
 		if (words [0] == "key")
 			Engine.Press (KeyCode.Escape);
 		else if (target == null || (words [0] == "text" && target.GetComponent<Text> () == null)) {
-			Console.WriteLine ("no active object with that part: " + words [1]);
+			Console.WriteLine (target == null ? "no active object named " + words [1] : words [1] + " has no text");
 			return;
 		} else if (words [0] == "send")
 			target.SendMessage (words [2]);
