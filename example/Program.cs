@@ -93,7 +93,7 @@ public static class Game
 			line += " \"" + text.text + "\"";
 		var audio = gameObject.GetComponent<AudioSource> ();
 		if (audio != null && audio.isPlaying)
-			line += " playing " + audio.clip.name;
+			line += " playing " + audio.clip.name + " at " + audio.time.ToString ("0.0") + " s";
 		if (audio != null && audio.lastOneShot != null)
 			line += " played " + audio.lastOneShot.name;
 		if (audio != null)

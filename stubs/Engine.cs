@@ -37,7 +37,8 @@ namespace UnityEngine
 		public static void Press (KeyCode key) { pressed = key; }
 
 		// One frame of the given length: a pending scene load, Awake and Start for behaviours that are
-		// new and active, Update, then due Invokes and coroutines, all on scaled time.
+		// new and active, Update, then due Invokes and coroutines, all on scaled time; playing audio runs on
+		// unscaled time.
 		public static void Step (float seconds)
 		{
 			if (pendingLevel >= 0)
@@ -46,6 +47,8 @@ namespace UnityEngine
 			Input.down = pressed;
 			pressed = KeyCode.None;
 			Time.deltaTime = seconds * Time.timeScale;
+			foreach (var audio in objects.SelectMany (o => o.components.OfType<AudioSource> ()).Where (a => a.isPlaying))
+				audio.time += seconds;
 			foreach (var behaviour in ActiveBehaviours ().Where (b => !b.started)) {
 				behaviour.started = true;
 				Call (behaviour, "Awake");

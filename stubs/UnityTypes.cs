@@ -80,10 +80,13 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool isPlaying;
+		public float time;
 		public AudioClip lastOneShot;
+		bool paused;
 
-		public void Play () { isPlaying = clip != null; }
-		public void Pause () { isPlaying = false; }
+		public void Play () { isPlaying = clip != null; paused = false; time = 0; }
+		public void Pause () { paused |= isPlaying; isPlaying = false; }
+		public void UnPause () { isPlaying = paused; paused = false; }
 		public void PlayOneShot (AudioClip oneShot) { lastOneShot = oneShot; }
 	}
 

@@ -107,6 +107,11 @@ public class LevelTests
 		Assert.True (Play.Shown ("SwitchWeaponPanel"));
 		Assert.Equal ("start", Play.Playing ("Manager"));
 		Assert.Equal (1, probe.resumed);
+
+		// Once the start sound has ended, a pause and resume leave it silent.
+		Play.Get ("Manager").GetComponent<AudioSource> ().isPlaying = false;
+		Play.Run ("key escape", "key escape");
+		Assert.Null (Play.Playing ("Manager"));
 	}
 
 	[Fact]

@@ -87,15 +87,16 @@ public class MenuTests
 	public void BackKeyOpensTheQuitPanelAndLeavesTheOthers ()
 	{
 		Play.Scene (0);
-		Play.Run ("wait 0.5");
+		Play.Run ("wait 2.5");
 		Assert.Contains ("ad: StartApp", Play.Run ("key escape"));
 		Assert.True (Play.Shown ("QuitPanel"));
 		Assert.False (Play.Shown ("MainPanel"));
 		Assert.Null (Play.Playing ("MenuMusic"));
-		Play.Run ("key escape");
+		Play.Run ("wait 1", "key escape");
 		Assert.False (Play.Shown ("QuitPanel"));
 		Assert.True (Play.Shown ("MainPanel"));
 		Assert.Equal ("menu", Play.Playing ("MenuMusic"));
+		Assert.InRange (Play.Get ("MenuMusic").GetComponent<AudioSource> ().time, 1.9f, 2.1f);
 
 		var panels = new Dictionary<string, string> { { "HelpButton", "HelpPanel" }, { "PlayButton", "LevelPanel" }, { "UpgradeButton", "UpgradePanel" } };
 		foreach (var button in panels) {

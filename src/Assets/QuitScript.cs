@@ -178,7 +178,7 @@ public class QuitScript : MonoBehaviour
         UnityEngine.Object[] Audios = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
         foreach (AudioSource audio in Audios)
         {
-            audio.Play();
+            audio.UnPause();
         }
     }
     public void ZoomRate()

@@ -194,7 +194,7 @@ public class GameManagerScript : MonoBehaviour
 		health2.SetActive (true);
 		Object[] audio = GameObject.FindObjectsOfType (typeof(AudioSource));
 		foreach (AudioSource obj in audio) {
-			obj.Play ();
+			obj.UnPause ();
 		}
 		Object[] objectex = GameObject.FindObjectsOfType(typeof(GameObject));
 		foreach (GameObject obj in objectex) {
