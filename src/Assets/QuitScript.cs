@@ -186,18 +186,18 @@ public class QuitScript : MonoBehaviour
         if (PlayerPrefs.GetInt("Zoom") < 8)
         {
             int money = PlayerPrefs.GetInt("Money");
-            int clutch = int.Parse(zoomText.text);
-            if (money < clutch)
+            int price = int.Parse(zoomText.text);
+            if (money < price)
             {
                 print("NoMoney");
                 SoundError();
             }
             else
             {
-                int zoomclutch = PlayerPrefs.GetInt("Zoom");
-                zoomclutch = zoomclutch + 1;
-                PlayerPrefs.SetInt("Zoom", zoomclutch);
-                money = money - clutch;
+                int zoomLevel = PlayerPrefs.GetInt("Zoom");
+                zoomLevel = zoomLevel + 1;
+                PlayerPrefs.SetInt("Zoom", zoomLevel);
+                money = money - price;
                 PlayerPrefs.SetInt("Money", money);
                 Moneytext.text = money.ToString();
                 UpgradePanels();
@@ -218,8 +218,8 @@ public class QuitScript : MonoBehaviour
         if (PlayerPrefs.GetInt("FireRate") < 8)
         {
             int money = PlayerPrefs.GetInt("Money");
-            int clutch = int.Parse(fireRateText.text);
-            if (money < clutch)
+            int price = int.Parse(fireRateText.text);
+            if (money < price)
             {
                 SoundError();
                 print("NoMoney");
@@ -227,10 +227,10 @@ public class QuitScript : MonoBehaviour
             else
             {
                 SoundClick();
-                int firerateclutch = PlayerPrefs.GetInt("FireRate");
-                firerateclutch = firerateclutch + 1;
-                PlayerPrefs.SetInt("FireRate", firerateclutch);
-                money = money - clutch;
+                int fireRateLevel = PlayerPrefs.GetInt("FireRate");
+                fireRateLevel = fireRateLevel + 1;
+                PlayerPrefs.SetInt("FireRate", fireRateLevel);
+                money = money - price;
                 PlayerPrefs.SetInt("Money", money);
                 Moneytext.text = money.ToString();
                 UpgradePanels();
@@ -251,18 +251,18 @@ public class QuitScript : MonoBehaviour
         if (PlayerPrefs.GetInt("Recoil") < 8)
         {
             int money = PlayerPrefs.GetInt("Money");
-            int clutch = int.Parse(recoilText.text);
-            if (money < clutch)
+            int price = int.Parse(recoilText.text);
+            if (money < price)
             {
                 SoundError();
                 print("NoMoney");
             }
             else
             {
-                int recoilclutch = PlayerPrefs.GetInt("Recoil");
-                recoilclutch = recoilclutch + 1;
-                PlayerPrefs.SetInt("Recoil", recoilclutch);
-                money = money - clutch;
+                int recoilLevel = PlayerPrefs.GetInt("Recoil");
+                recoilLevel = recoilLevel + 1;
+                PlayerPrefs.SetInt("Recoil", recoilLevel);
+                money = money - price;
                 PlayerPrefs.SetInt("Money", money);
                 Moneytext.text = money.ToString();
                 UpgradePanels();
@@ -284,18 +284,18 @@ public class QuitScript : MonoBehaviour
         if (PlayerPrefs.GetInt("Zoom2") < 8)
         {
             int money = PlayerPrefs.GetInt("Money");
-            int clutch = int.Parse(zoomText2.text);
-            if (money < clutch)
+            int price = int.Parse(zoomText2.text);
+            if (money < price)
             {
                 print("NoMoney");
                 SoundError();
             }
             else
             {
-                int zoomclutch = PlayerPrefs.GetInt("Zoom2");
-                zoomclutch = zoomclutch + 1;
-                PlayerPrefs.SetInt("Zoom2", zoomclutch);
-                money = money - clutch;
+                int zoomLevel = PlayerPrefs.GetInt("Zoom2");
+                zoomLevel = zoomLevel + 1;
+                PlayerPrefs.SetInt("Zoom2", zoomLevel);
+                money = money - price;
                 PlayerPrefs.SetInt("Money", money);
                 Moneytext.text = money.ToString();
                 UpgradePanels2();
@@ -316,8 +316,8 @@ public class QuitScript : MonoBehaviour
         if (PlayerPrefs.GetInt("FireRate2") < 8)
         {
             int money = PlayerPrefs.GetInt("Money");
-            int clutch = int.Parse(fireRateText2.text);
-            if (money < clutch)
+            int price = int.Parse(fireRateText2.text);
+            if (money < price)
             {
                 SoundError();
                 print("NoMoney");
@@ -325,10 +325,10 @@ public class QuitScript : MonoBehaviour
             else
             {
                 SoundClick();
-                int firerateclutch = PlayerPrefs.GetInt("FireRate2");
-                firerateclutch = firerateclutch + 1;
-                PlayerPrefs.SetInt("FireRate2", firerateclutch);
-                money = money - clutch;
+                int fireRateLevel = PlayerPrefs.GetInt("FireRate2");
+                fireRateLevel = fireRateLevel + 1;
+                PlayerPrefs.SetInt("FireRate2", fireRateLevel);
+                money = money - price;
                 PlayerPrefs.SetInt("Money", money);
                 Moneytext.text = money.ToString();
                 UpgradePanels2();
@@ -350,18 +350,18 @@ public class QuitScript : MonoBehaviour
         if (PlayerPrefs.GetInt("Recoil2") < 8)
         {
             int money = PlayerPrefs.GetInt("Money");
-            int clutch = int.Parse(recoilText2.text);
-            if (money < clutch)
+            int price = int.Parse(recoilText2.text);
+            if (money < price)
             {
                 SoundError();
                 print("NoMoney");
             }
             else
             {
-                int recoilclutch = PlayerPrefs.GetInt("Recoil2");
-                recoilclutch = recoilclutch + 1;
-                PlayerPrefs.SetInt("Recoil2", recoilclutch);
-                money = money - clutch;
+                int recoilLevel = PlayerPrefs.GetInt("Recoil2");
+                recoilLevel = recoilLevel + 1;
+                PlayerPrefs.SetInt("Recoil2", recoilLevel);
+                money = money - price;
                 PlayerPrefs.SetInt("Money", money);
                 Moneytext.text = money.ToString();
                 UpgradePanels2();
@@ -1141,8 +1141,8 @@ public class QuitScript : MonoBehaviour
 
             if (PlayerPrefs.GetInt("FireRate") < 8)
             {
-                int np = PlayerPrefs.GetInt("FireRate") + 1;
-                float upgradeprice = Mathf.Pow(2, np);
+                int nextLevel = PlayerPrefs.GetInt("FireRate") + 1;
+                float upgradeprice = Mathf.Pow(2, nextLevel);
                 fireRateText.text = upgradeprice.ToString();
             }
             else if (PlayerPrefs.GetInt("FireRate") >= 8)
@@ -1155,8 +1155,8 @@ public class QuitScript : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Zoom") < 8)
             {
-                int np = PlayerPrefs.GetInt("Zoom") + 1;
-                float upgradeprice = Mathf.Pow(2, np);
+                int nextLevel = PlayerPrefs.GetInt("Zoom") + 1;
+                float upgradeprice = Mathf.Pow(2, nextLevel);
                 zoomText.text = upgradeprice.ToString();
             }
             else if (PlayerPrefs.GetInt("Zoom") >= 8)
@@ -1169,8 +1169,8 @@ public class QuitScript : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Recoil") < 8)
             {
-                int np = PlayerPrefs.GetInt("Recoil") + 1;
-                float upgradeprice = Mathf.Pow(2, np);
+                int nextLevel = PlayerPrefs.GetInt("Recoil") + 1;
+                float upgradeprice = Mathf.Pow(2, nextLevel);
                 recoilText.text = upgradeprice.ToString();
             }
             else if (PlayerPrefs.GetInt("Recoil") >= 8)
@@ -1189,8 +1189,8 @@ public class QuitScript : MonoBehaviour
 
             if (PlayerPrefs.GetInt("FireRate2") < 8)
             {
-                int np = PlayerPrefs.GetInt("FireRate2") + 1;
-                float upgradeprice = Mathf.Pow(2, np);
+                int nextLevel = PlayerPrefs.GetInt("FireRate2") + 1;
+                float upgradeprice = Mathf.Pow(2, nextLevel);
                 fireRateText2.text = upgradeprice.ToString();
             }
             else if (PlayerPrefs.GetInt("FireRate2") >= 8)
@@ -1203,8 +1203,8 @@ public class QuitScript : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Zoom2") < 8)
             {
-                int np = PlayerPrefs.GetInt("Zoom2") + 1;
-                float upgradeprice = Mathf.Pow(2, np);
+                int nextLevel = PlayerPrefs.GetInt("Zoom2") + 1;
+                float upgradeprice = Mathf.Pow(2, nextLevel);
                 zoomText2.text = upgradeprice.ToString();
             }
             else if (PlayerPrefs.GetInt("Zoom2") >= 8)
@@ -1217,8 +1217,8 @@ public class QuitScript : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Recoil2") < 8)
             {
-                int np = PlayerPrefs.GetInt("Recoil2") + 1;
-                float upgradeprice = Mathf.Pow(2, np);
+                int nextLevel = PlayerPrefs.GetInt("Recoil2") + 1;
+                float upgradeprice = Mathf.Pow(2, nextLevel);
                 recoilText2.text = upgradeprice.ToString();
             }
             else if (PlayerPrefs.GetInt("Recoil2") >= 8)
