@@ -177,8 +177,8 @@ public class GameManagerScript : MonoBehaviour
 			obj.Pause ();
 		}
 
-		Object[] objectex = GameObject.FindObjectsOfType(typeof(GameObject));
-		foreach (GameObject obj in objectex) {
+		Object[] objects = GameObject.FindObjectsOfType(typeof(GameObject));
+		foreach (GameObject obj in objects) {
 			obj.SendMessage ("OnPauseGame", SendMessageOptions.DontRequireReceiver);
 		}
 	}
@@ -196,8 +196,8 @@ public class GameManagerScript : MonoBehaviour
 		foreach (AudioSource obj in audio) {
 			obj.UnPause ();
 		}
-		Object[] objectex = GameObject.FindObjectsOfType(typeof(GameObject));
-		foreach (GameObject obj in objectex) {
+		Object[] objects = GameObject.FindObjectsOfType(typeof(GameObject));
+		foreach (GameObject obj in objects) {
 			obj.SendMessage ("OnResumeGame", SendMessageOptions.DontRequireReceiver);
 		}
 		
@@ -250,9 +250,9 @@ public class GameManagerScript : MonoBehaviour
 			return;
 		switchWeaponPanel.SetActive (false);
 		if (PlayerPrefs.HasKey ("Money")) {
-			int moneyTextMail = int.Parse (moneyText.text);
-			moneyTextMail = moneyTextMail + PlayerPrefs.GetInt ("Money");
-			PlayerPrefs.SetInt ("Money", moneyTextMail);
+			int money = int.Parse (moneyText.text);
+			money = money + PlayerPrefs.GetInt ("Money");
+			PlayerPrefs.SetInt ("Money", money);
 		}
 		isComplete = true;
 		Time.timeScale = 0;
@@ -260,8 +260,8 @@ public class GameManagerScript : MonoBehaviour
 		nextPanel.SetActive (true);
 		btnPause1.SetActive(false);
 		btnPause2.SetActive(false);
-		Object[] objectex = GameObject.FindObjectsOfType(typeof(GameObject));
-		foreach (GameObject obj in objectex) {
+		Object[] objects = GameObject.FindObjectsOfType(typeof(GameObject));
+		foreach (GameObject obj in objects) {
 			obj.SendMessage ("OnPauseGame", SendMessageOptions.DontRequireReceiver);
 		}
 		
@@ -287,9 +287,9 @@ public class GameManagerScript : MonoBehaviour
 		isOver = true;
 		switchWeaponPanel.SetActive (false);
 		if (PlayerPrefs.HasKey ("Money")) {
-			int moneyTextMail = int.Parse (moneyText.text);
-			moneyTextMail = moneyTextMail + PlayerPrefs.GetInt ("Money");
-			PlayerPrefs.SetInt ("Money", moneyTextMail);
+			int money = int.Parse (moneyText.text);
+			money = money + PlayerPrefs.GetInt ("Money");
+			PlayerPrefs.SetInt ("Money", money);
 		}
 		Time.timeScale = 0;
 		gameOver.SetActive (true);
@@ -299,8 +299,8 @@ public class GameManagerScript : MonoBehaviour
 		foreach (AudioSource obj in audio) {
 			obj.Pause ();
 		}
-		Object[] objectex = GameObject.FindObjectsOfType(typeof(GameObject));
-		foreach (GameObject obj in objectex) {
+		Object[] objects = GameObject.FindObjectsOfType(typeof(GameObject));
+		foreach (GameObject obj in objects) {
 			obj.SendMessage ("OnPauseGame", SendMessageOptions.DontRequireReceiver);
 		}
 		
